@@ -1,0 +1,14 @@
+using System;
+
+namespace AppService.Component
+{
+    /// <summary>
+    /// Crash reporting hookup, with an event raised when a report occurs.
+    /// </summary>
+    public interface IBugSplat
+    {
+        void InitBugSplat(ITSApplication app);
+
+        event EventHandler HappendBugSplateEvent;
+    }
+}

@@ -2,7 +2,6 @@ using AppService.Component;
 using AppService.Component.Components;
 using AppService.Core;
 using AppService.VVM;
-using SecurityLaunchCLR;
 using System;
 using System.Reflection;
 using System.Threading;

@@ -18,25 +18,22 @@ namespace AppService.Tests
         {
             if (!SimpleIoc.Default.IsRegistered<ILog>())
             {
-                SimpleIoc.Default.Register<ILog, ListLog>();
-                SimpleIoc.Default.Register<IBugSplat, DefaultBugSplat>();
+                SimpleIoc.Default.Register<ILog, NullLog>();
                 SimpleIoc.Default.Register<AppConfig>(true);
             }
         }
     }
 
-    public class ListLog : ILog
+    public class NullLog : ILog
     {
-        public System.Collections.Generic.List<string> Lines { get; } = new System.Collections.Generic.List<string>();
+        public void Info(string info) { }
 
-        public void Info(string info) => Lines.Add(info);
+        public void Warn(string format, params object[] args) { }
 
-        public void Warn(string format, params object[] args) => Lines.Add(string.Format(format, args));
+        public void Error(string msg) { }
 
-        public void Error(string msg) => Lines.Add(msg);
+        public void Error(Exception exception) { }
 
-        public void Error(Exception exception) => Lines.Add(exception?.ToString());
-
-        public void Error(string msg, Exception exception) => Lines.Add(msg + exception);
+        public void Error(string msg, Exception exception) { }
     }
 }

@@ -258,19 +258,12 @@ namespace AppService.Component
 
         private void InitResources(List<ResourceDictionary> res)
         {
-            // This is recreated on every call, even when an early return below leaves it out of
-            // the merged dictionaries.
-            _applyAppSource = new ResourceDictionary();
-
             if (res == null || res.Count == 0)
             {
                 throw new FileNotFoundException("Can not find the language resource.");
             }
             //检查默认语言
             this.CheckResource(res.FirstOrDefault());
-            // The first dictionary seeds every key, so languages that lack a key fall back to its
-            // text.
-            ApplyLanguage(res.FirstOrDefault(), _applyAppSource);
 
             if (this.languages.Count == 0)
             {
@@ -287,10 +280,16 @@ namespace AppService.Component
             }
             else
             {
-                // Re-initialising keeps the existing language list and skips merging and language
-                // selection.
+                // Re-initialising keeps the existing language list and the merged dictionary, and
+                // skips merging and language selection.
                 return;
             }
+
+            // Created only on the first load, so a repeated Init leaves the merged dictionary in
+            // place. The first dictionary seeds every key, so languages that lack a key fall back
+            // to its text.
+            _applyAppSource = new ResourceDictionary();
+            ApplyLanguage(res.FirstOrDefault(), _applyAppSource);
 
             this.defaultLanguages.Clear();
             this.defaultLanguages.Add(_applyAppSource, res);

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using AppService.Component;
@@ -85,9 +86,10 @@ namespace AppService.VVM
         {
             if (_frame != null)
             {
-                if (_frame.Content is IView view)
+                // A view model that refuses (CanNavigation false) cancels leaving its view.
+                if (_frame.Content is IView view && !Navigation.OnNavigating(view) && args is CancelEventArgs cancelArgs)
                 {
-                    Navigation.OnNavigating(view);
+                    cancelArgs.Cancel = true;
                 }
             }
             else

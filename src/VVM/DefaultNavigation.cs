@@ -112,13 +112,14 @@ namespace AppService.VVM
             {
                 currentViewModel?.OnViewLoaded(view);
             };
-            // The new view model is activated before the old one is deactivated.
+            // The new view model is activated before the old one is deactivated. A view shown
+            // again is not its own old view, so it stays active.
             if (_currentView.ViewModel != null)
             {
                 currentViewModel.OnActivate();
             }
 
-            if (oldView != null && oldView.ViewModel != null)
+            if (oldView != null && oldView != view && oldView.ViewModel != null)
             {
                 if (oldView.ViewModel is IViewModel vm)
                 {

@@ -62,8 +62,10 @@ namespace AppService.VVM
             // E.g. MyApp.Views.HomeView in assembly MyApp gives
             // "/MyApp;component/Views/HomeView.xaml". The namespace must mirror the folder path.
             // The assembly name must contain no dot, because dots become slashes before the name
-            // is looked for.
-            return viewFullName.Replace(".", "/").Replace(assemblyName, $@"/{assemblyName};component") + ".xaml";
+            // is looked for. Only the leading name becomes the prefix, so folders and classes may
+            // contain it too.
+            var viewPath = viewFullName.Replace(".", "/");
+            return (viewPath.StartsWith(assemblyName + "/") ? $@"/{assemblyName};component" + viewPath.Substring(assemblyName.Length) : viewPath) + ".xaml";
         }
     }
 }

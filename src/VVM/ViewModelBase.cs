@@ -29,9 +29,9 @@ namespace AppService.VVM
         }
         private IMessenger _messengerInstance;
         /// <summary>
-        /// This defaults to false, so OnNavigating returns false unless the view model sets it.
+        /// This defaults to true; a view model sets it to false to keep the frame on its view.
         /// </summary>
-        public bool CanNavigation { get; set; }
+        public bool CanNavigation { get; set; } = true;
 
         public virtual void OnViewLoaded(IView view)
         {

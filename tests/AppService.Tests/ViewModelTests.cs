@@ -38,8 +38,10 @@ namespace AppService.Tests
         }
 
         [Fact]
-        public void CanCloseAllowsClosingAndMessengerFallsBackToDefault()
+        public void DefaultsAllowClosingAndNavigationAndMessengerFallsBackToDefault()
         {
+            Assert.True(new DemoViewModel().CanNavigation);
+
             bool? allowed = null;
             new DemoViewModel().CanClose(b => allowed = b);
             Assert.True(allowed);

@@ -52,9 +52,9 @@ namespace AppService
                     formatter.Binder = new AppConfigBinder();
                     var o = formatter.Deserialize(stream);
                     // A stream holding something other than an AppConfig gives null.
-                    return  o is AppConfig ? o as AppConfig : null;
+                    return o as AppConfig;
                 }
-                catch (System.Exception e)
+                catch (System.Exception)
                 {
                     // ignored
                 }

@@ -89,7 +89,7 @@ namespace AppService
                 // A first argument of "Restart" skips the check, so the new process can start
                 // while the old one still holds the mutex.
                 if (e.Args != null && e.Args.Length > 0
-                                   && e.Args[0].ToString() == "Restart")
+                                   && e.Args[0] == "Restart")
                 {
                     //no operation
                 }

@@ -41,7 +41,7 @@ namespace AppService.Component
         /// <param name="name"></param>
         void ChangeLanguage(string name);
         /// <summary>
-        /// 获得资源字符将
+        /// 获得资源字符串
         /// </summary>
         /// <param name="key"></param>
         /// <param name="root"></param>

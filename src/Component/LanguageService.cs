@@ -15,9 +15,7 @@ namespace AppService.Component
     /// </summary>
     public class LanguageService : ILanguageService
     {
-        #region 心字头
-
-        private bool _isInitialized;
+        #region 字段与属性
 
         /// <summary>
         /// 当前语言
@@ -316,8 +314,7 @@ namespace AppService.Component
 
         public ResourceDictionary GetDefaultResourceDictionary(FrameworkElement root)
         {
-            var inDict = defaultLanguages.FirstOrDefault();
-            return inDict.Value.FirstOrDefault();
+            return defaultLanguages.FirstOrDefault().Value.FirstOrDefault();
 
         }
 

@@ -64,16 +64,12 @@ namespace AppService.VVM
         {
             if (_frame != null)
             {
-                if (_frame.Content is IView)
+                if (_frame.Content is IView view)
                 {
-                    var view = _frame.Content as IView;
-                    if (view != null)
-                    {
-                        // The child view shares this frame, so its own navigation events can find
-                        // the frame.
-                        view.NavigationFrame = _frame;
-                        Navigation.OnNavigated(view);
-                    }
+                    // The child view shares this frame, so its own navigation events can find
+                    // the frame.
+                    view.NavigationFrame = _frame;
+                    Navigation.OnNavigated(view);
                 }
                 else
                 {
@@ -141,12 +137,9 @@ namespace AppService.VVM
         /// </summary>
         public virtual void OnClosing(ref bool isCancel)
         {
-            if (ViewModel != null)
+            if (ViewModel is IViewModel viewmodel)
             {
-                if (ViewModel is IViewModel viewmodel)
-                {
-                    viewmodel.OnClosing(ref isCancel);
-                }
+                viewmodel.OnClosing(ref isCancel);
             }
         }
     }

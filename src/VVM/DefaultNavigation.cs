@@ -41,9 +41,9 @@ namespace AppService.VVM
             {
                 // A view model already attached to the view is reused. A new one is created only
                 // when none is attached.
-                if (view.ViewModel != null && view.ViewModel is IViewModel)
+                if (view.ViewModel is IViewModel attached)
                 {
-                    return view.ViewModel as IViewModel;
+                    return attached;
                 }
 
                 // Replace swaps every occurrence, e.g. "ViewerView" becomes
@@ -119,12 +119,9 @@ namespace AppService.VVM
                 currentViewModel.OnActivate();
             }
 
-            if (oldView != null && oldView != view && oldView.ViewModel != null)
+            if (oldView != null && oldView != view && oldView.ViewModel is IViewModel vm)
             {
-                if (oldView.ViewModel is IViewModel vm)
-                {
-                    vm.OnDeactivate();
-                }
+                vm.OnDeactivate();
             }
         }
 

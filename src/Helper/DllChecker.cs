@@ -11,7 +11,7 @@ namespace AppService.Helper
         /// The list is static, so it grows across calls and assemblies seen once are never
         /// revisited.
         /// </summary>
-        private static List<Assembly> assemblys = new List<Assembly>();
+        private static List<Assembly> assemblies = new List<Assembly>();
 
         private static void FindDllReferenced(Assembly assembly)
         {
@@ -20,12 +20,12 @@ namespace AppService.Helper
             {
                 // Throws if a referenced assembly cannot be loaded. The exception reaches the
                 // caller, so true means the whole reference graph loaded.
-                var assembly1 = Assembly.Load(assemblyName);
+                var referencedAssembly = Assembly.Load(assemblyName);
                 // This check stops recursion on reference cycles and shared dependencies.
-                if (!assemblys.Contains(assembly1))
+                if (!assemblies.Contains(referencedAssembly))
                 {
-                    assemblys.Add(assembly1);
-                    FindDllReferenced(assembly1);
+                    assemblies.Add(referencedAssembly);
+                    FindDllReferenced(referencedAssembly);
                 }
             }
         }
